@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class AnimalSteal : MonoBehaviour {
+	public int lv;
+	public int count;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GameobjectCote : MonoBehaviour {
+	public int cote;
+	public GameObject effect;
+}
