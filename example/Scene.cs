@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using GameSparks.Core;
 using UnityEngine;
 using UnityEngine.UI;
 using Type = System.Type;
@@ -291,10 +290,9 @@ public static class Scene
 		var ui = UI("UI", null, typeof(UIControl), typeof(sparkscontroller), typeof(NewBehaviourScript)).GetComponent<UIControl>();
 		root = ui.transform;
 		var sp = ui.GetComponent<sparkscontroller>();
+		sp.attackerItem = attackerItem;
 		ui.GetComponent<NewBehaviourScript>().target = camera.transform;
 		ui.canvas = canvas;
-		sp.oWnerLostPet_Json = new GSRequestData();
-		sp.playerLostMonters_Json = new GSRequestData();
 
 		var top = UI("Top", root, typeof(UpdateActive));
 		ui.coin = At(UI("CoinIcon", top.transform, typeof(Image), typeof(Animation), typeof(UnityEngine.Animation)), -3.5f, 4.4f);
@@ -410,7 +408,7 @@ public static class Scene
 
 		gc.pannelRename = Panel("pannelRename");
 		UI("Title", gc.pannelRename.transform, typeof(Text), typeof(detectLANG)).GetComponent<detectLANG>().idInput = 9;
-		UI("NameInput", gc.pannelRename.transform, typeof(Image), typeof(InputField));
+		sp.rename_input = UI("NameInput", gc.pannelRename.transform, typeof(Image), typeof(InputField)).GetComponent<InputField>();
 		Btn("btnOk", gc.pannelRename.transform);
 
 		var tut = Panel("pannelTutorial");
@@ -506,7 +504,7 @@ public static class Scene
 			Btn(n, ui.setting.transform);
 		var report = UI("report", ui.setting.transform, typeof(Image), typeof(Button), typeof(reporttxt));
 		report.GetComponent<reporttxt>().report = Txt("Text", report.transform);
-		Img("Avatar", ui.setting.transform);
+		sp.setting_avarta = Img("Avatar", ui.setting.transform);
 
 		var howto = Panel("howto", typeof(Howto)).GetComponent<Howto>();
 		howto.howto = Txt("Title", howto.transform);
@@ -536,7 +534,7 @@ public static class Scene
 		Label(Btn("tabEvent", ui.leaderBoard.transform).transform, "Text", 10);
 		Label(ui.leaderBoard.transform, "NoEntry", 0);
 		ui.leaderBoard.transform.Find("NoEntry").gameObject.AddComponent<noEntry>();
-		Content(ui.leaderBoard);
+		sp.leaderboard_list = Content(ui.leaderBoard);
 		Btn("btnClose", ui.leaderBoard.transform);
 
 		ui.dailyBonus = Panel("dailyBonus", typeof(Dailybonus));
@@ -550,7 +548,7 @@ public static class Scene
 		Label(ui.activity.transform, "Enemy", 4);
 		Label(ui.activity.transform, "You", 5);
 		Label(ui.activity.transform, "NoEntry", 11);
-		Content(ui.activity);
+		sp.activity_list = Content(ui.activity);
 		Btn("btnClose", ui.activity.transform);
 		ui.panelAttacker = ui.activity;
 
@@ -704,9 +702,10 @@ public static class Scene
 		lic.titleInput = inv.invite;
 		Label(inv.transform, "InviteFriends", 7);
 		Label(inv.transform, "FreeGemCoin", 8);
-		Content(sp.invite_obj);
+		sp.invite_list = Content(sp.invite_obj);
 
 		var updateGame = Panel("UpdateGame", typeof(UpdateGame)).GetComponent<UpdateGame>();
+		sp.updateGame = updateGame.gameObject;
 		updateGame.resetGame = Txt("Text", updateGame.transform);
 		updateGame.ok = Txt("Text", Btn("btnOk", updateGame.transform).transform);
 

@@ -1769,13 +1769,13 @@ public class Gamecontroller : MonoBehaviour
     /// Writes the same space-separated record that CreateAnimal(string) parses back: status, name,
     /// level, hungry, timer.
     /// </summary>
-    private string GetstringAnimal(Animal animal)
+    public string GetstringAnimal(Animal animal)
     {
         string s = "alive " + animal.name + " " + animal.lv + " " + animal.hungry + " " + (int)animal.timelvup;
         return s;
     }
 
-    private string GetstringAnimal(AnimalMature animal)
+    public string GetstringAnimal(AnimalMature animal)
     {
         string s = "alive " + animal.name + " " + animal.lv + " " + animal.hungry + " " + animal.timelvup;
         return s;

@@ -34,6 +34,14 @@ namespace GameSparks
 
 		internal static void Answer(string request, GSData attributes, GSTypedResponse response)
 		{
+			var key = request == "LogEventRequest" ? attributes.GetString("eventKey") : request;
+			var result = response.ScriptData.data;
+			if (key == "VERSION")
+			{
+				result["version"] = int.Parse(Setting("GAME_VERSION", "1"));
+				result["url"] = Setting("GAME_RESOURCE_URL", "file://" + Path.Combine(AppContext.BaseDirectory, "resources.bundle"));
+				return;
+			}
 			var root = File.Exists(FilePath) ? JsonNode.Parse(File.ReadAllText(FilePath)).AsObject() : new JsonObject { ["players"] = new JsonObject() };
 			var players = root["players"].AsObject();
 			if (request == "DeviceAuthenticationRequest")
@@ -55,8 +63,7 @@ namespace GameSparks
 				return;
 			}
 			me["lastSeen"] = Now;
-			var result = response.ScriptData.data;
-			switch (request == "LogEventRequest" ? attributes.GetString("eventKey") : request)
+			switch (key)
 			{
 				case "ChangeUserDetailsRequest":
 					me["name"] = attributes.GetString("displayName");
@@ -68,10 +75,6 @@ namespace GameSparks
 						friend.ScriptData.data["lv"] = (long)p.Value["lv"];
 						((ListGameFriendsResponse)response).Friends.items.Add(friend);
 					}
-					break;
-				case "VERSION":
-					result["version"] = int.Parse(Setting("GAME_VERSION", "1"));
-					result["url"] = Setting("GAME_RESOURCE_URL", "file://" + Path.Combine(AppContext.BaseDirectory, "resources.bundle"));
 					break;
 				case "SAVE_DATA":
 					me["data"] = ToJson(attributes.GetGSData("data"));
@@ -110,7 +113,7 @@ namespace GameSparks
 					me["reports"].AsArray().Add(attributes.GetString("text"));
 					break;
 				case "ATTACK":
-					var victim = players[attributes.GetString("target")];
+					var victim = attributes.GetString("target") == null ? null : players[attributes.GetString("target")];
 					if (victim == null)
 					{
 						response.HasErrors = true;
@@ -120,8 +123,8 @@ namespace GameSparks
 					var pets = victim["data"]?["pets"]?.AsArray();
 					foreach (var record in lost)
 					{
-						var key = string.Join(" ", record.Split(' ').Skip(1).Take(2));
-						var pet = pets?.FirstOrDefault(p => string.Join(" ", ((string)p).Split(' ').Skip(1).Take(2)) == key);
+						var kind = string.Join(" ", record.Split(' ').Skip(1).Take(2));
+						var pet = pets?.FirstOrDefault(p => string.Join(" ", ((string)p).Split(' ').Skip(1).Take(2)) == kind);
 						if (pet != null)
 							pets.Remove(pet);
 					}
