@@ -237,7 +237,7 @@ public static class Scene
 		foreach (var f in typeof(SoundManager).GetFields(BindingFlags.Public | BindingFlags.Instance))
 		{
 			if (f.FieldType == typeof(AudioSource))
-				f.SetValue(sm, Obj(f.Name, sm.transform, typeof(AudioSource)).GetComponent<AudioSource>());
+				f.SetValue(sm, Obj("Sound " + f.Name, sm.transform, typeof(AudioSource)).GetComponent<AudioSource>());
 			else if (f.FieldType == typeof(AudioSource[]))
 				f.SetValue(sm, Enumerable.Range(0, 7).Select(i => Obj(f.Name + i, sm.transform, typeof(AudioSource)).GetComponent<AudioSource>()).ToArray());
 		}

@@ -1792,6 +1792,7 @@ public class Gamecontroller : MonoBehaviour
             if (sparkscontroller.attackableTime > 0)
             {
                 CreateEffect("energy", -1, new Vector3(3, -4) + cote * Vector3.right);
+                sparkscontroller.attackableTime--;
             }
             else
             {

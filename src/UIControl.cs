@@ -234,6 +234,7 @@ public class UIControl : MonoBehaviour
 	public void SetWarningtext(int cote)
 	{
 		updatecote.Warning(cote);
+		StartCoroutine(SetWarningtextAm(cote));
 	}
 
 	public void AttackMonster()

@@ -401,6 +401,7 @@ public class Wolf : MonoBehaviour {
 			// Dying from damage skips the Die animation and the monster is destroyed at once.
 			// Unity defers that destruction to the end of the frame, so the lines below still run.
 			Destroy (gameObject);
+			die = true;
 			SoundManager.sm.Play (SoundManager.sm.monsterDie);
 			Destroy (healthbar);
 			Instantiate (monsdead, transform.position, Quaternion.identity);

@@ -31,6 +31,10 @@ public class friendlistcontroller : MonoBehaviour {
 				VirtualCharacterClone.GetComponent<FriendItem>().name_player.text = player.DisplayName;
 				
 				VirtualCharacterClone.GetComponent<FriendItem>().status.color = player.Online.Value ? Color.green : Color.red;
+				VirtualCharacterClone.GetComponent<FriendItem>().Ene_ID = player.Id;
+				// Players sign in by device here, so a friend has no social id.
+				VirtualCharacterClone.GetComponent<FriendItem>().fb_id.text = string.Empty;
+				VirtualCharacterClone.GetComponent<FriendItem>().lv.text = player.ScriptData.GetInt("lv").ToString();
 				Debug.Log(player.ScriptData.GetInt("lv").ToString());
 
 			}

@@ -98,7 +98,15 @@ public class sparkscontroller : MonoBehaviour {
 			isLogin = true;
 			HideLoading ();
 			Gamecontroller.cl.loginPanel.SetActive (false);
+			InvokeRepeating ("AutoSave", 30, 30);
 		});
+	}
+
+	// The farm is saved every half minute outside the tutorials, so that it comes back on the next start.
+	void AutoSave () {
+		if (!Gamecontroller.cl.istutorial) {
+			SendData ();
+		}
 	}
 
 	// A new player has no saved farm and keeps tutorials 0, so the intro starts.
@@ -188,10 +196,12 @@ public class sparkscontroller : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Posts the fight's result to the farm's owner, and keeps the pets won for Gohome.
+	/// Posts the fight's result to the farm's owner, and keeps the pets won for Gohome: after a loss the owner keeps them.
 	/// </summary>
 	public void EndAttack (long income) {
-		listPetWon.AddRange (Gamecontroller.cl.listAnimalExpand);
+		if (Gamecontroller.iswin) {
+			listPetWon.AddRange (Gamecontroller.cl.listAnimalExpand);
+		}
 		new LogEventRequest ().SetEventKey ("ATTACK").SetEventAttribute ("target", enemy_ID).SetEventAttribute ("lostPet", oWnerLostPet_Json)
 			.SetEventAttribute ("lostMonster", playerLostMonters_Json).SetEventAttribute ("income", income).Send (null);
 		oWnerLostPet_Json = new GSRequestData ();
@@ -249,6 +259,8 @@ public class sparkscontroller : MonoBehaviour {
 				attacker.lv.text = player.GetInt ("lv").ToString ();
 				attacker.rank.text = rank.ToString ();
 				attacker.medal.gameObject.SetActive (rank <= 3);
+				// No attack button on the player's own row.
+				attacker.transform.GetChild (6).gameObject.SetActive (attacker.attacker_id != player_ID);
 				if (rank <= 3) {
 					attacker.medal.sprite = attacker.medelsprite [rank - 1];
 				}

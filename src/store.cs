@@ -140,7 +140,6 @@ public class store : MonoBehaviour {
 		{
 		case ShowResult.Finished:
 			Debug.Log ("Ad Finished. Rewarding player...");
-			Gamecontroller.cl.gem += 2;
 			Gamecontroller.cl.CreateEffect("gem",2,new Vector3(-5,-2.5f,0)+Vector3.right*50*Gamecontroller.cl.cote);
 			new LogEventRequest_BlockAdsVideo().Send((response)=>{
 				if(response.HasErrors){

@@ -107,7 +107,8 @@ namespace GameSparks
 					result["friends"] = me["invites"].AsArray().Select(e => FromJson(e)).ToList();
 					break;
 				case "INVITE":
-					me["invited"] = ToJson(attributes.GetStringList("ids"));
+					foreach (var id in attributes.GetStringList("ids"))
+						(me["invited"] ??= new JsonArray()).AsArray().Add(id);
 					break;
 				case "REPORT":
 					me["reports"].AsArray().Add(attributes.GetString("text"));
