@@ -1,34 +1,15 @@
-using System.IO;
 using System.Linq;
-using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Game;
 
 public class FarmTests
 {
-	// A device whose farm is already saved on the server, in the record sparkscontroller.SendData writes.
-	internal static void Farm(Game game, string device, long coin, int gem, string pets, int tutorials = 10, int maxCote = 0)
-	{
-		Directory.CreateDirectory(game.Device(device));
-		File.WriteAllText(Path.Combine(game.Device(device), "device-id"), device);
-		var root = File.Exists(game.Server) ? JsonNode.Parse(File.ReadAllText(game.Server)) : new JsonObject { ["players"] = new JsonObject() };
-		var list = string.Join(",", pets.Split(',').Select(p => "\"alive " + p.Trim() + "\""));
-		root["players"][device] = JsonNode.Parse($@"{{""device"":""{device}"",""name"":""{device}"",""lv"":1,""adsVideo"":true,""events"":[],""invites"":[],""reports"":[],
-			""data"":{{""coin"":{coin},""gem"":{gem},""pets"":[{list}],""warehouse"":[],""tutorials"":{tutorials},""goals"":[0,0,0,0,0,0,0],
-			""currentGoal"":{maxCote},""maxCote"":{maxCote},""priceanimal"":[0,0,0,0,0,0,0,0,0,0],""attackableTime"":0}}}}");
-		File.WriteAllText(game.Server, root.ToJsonString());
-	}
-
-	// The blocks printed by each `show`, in order.
-	internal static string[] Shows(string output) => output.Split("\nTop: ").Skip(1).ToArray();
-
-	internal static long Number(string show, string what) => long.Parse(Regex.Match(show, what + @" (\d+)").Groups[1].Value);
-
 	[Fact]
 	public void BuyingPetsRaisesTheirPriceAndTooPoorOrFullOpensItsDialog()
 	{
 		using var game = new Game();
-		Farm(game, "buyer", 1000, 12, "pig 1 1 30");
+		game.Farm("buyer", ["pig 1 1 30"], 1000, 12, 0);
 		var s = Shows(game.Run("buyer", "wait 5", "press btnstore Button store", "show", "press BuyPig BuyAnimal pig", "show",
 			"press BuyDragon BuyAnimal elephant3", "show", "press BuyCat BuyAnimal cat", "show",
 			"press btnstore Button store", "press BuyDragon BuyAnimal elephant3", "show"));
@@ -45,7 +26,7 @@ public class FarmTests
 		Assert.Contains("moreGem:", s[4]);
 		Assert.Equal(2, Number(s[4], "gem"));
 
-		Farm(game, "full", 1000, 0, string.Join(",", Enumerable.Repeat("pig 1 5 9000", 30)));
+		game.Farm("full", Enumerable.Repeat("pig 1 5 9000", 30), 1000, 0, 0);
 		var full = Shows(game.Run("full", "wait 5", "press btnstore Button store", "press BuyCow BuyAnimal cow", "show"))[0];
 		Assert.Contains("fullpet: Text=\"This habitat is full!", full);
 		Assert.Equal(1000, Number(full, "coin"));
@@ -56,7 +37,7 @@ public class FarmTests
 	public void HungryPetsAreFedByATapOrAGiraffeAndOneLeftHungryDies()
 	{
 		using var game = new Game();
-		Farm(game, "tapper", 100, 0, "pig 2 2 -1, cow 2 2 -30");
+		game.Farm("tapper", ["pig 2 2 -1", "cow 2 2 -30"], 100, 0, 0);
 		var s = Shows(game.Run("tapper", "wait 5", "show", "tap Pig_2(Clone)", "show", "wait 10", "show"));
 		Assert.Matches("pig lv 2, hungry for \\d+s, meals to grow 1", s[0]);
 		Assert.Contains("cow lv 2, hungry", s[0]);
@@ -66,7 +47,7 @@ public class FarmTests
 		Assert.DoesNotContain("cow lv", s[2]);
 		Assert.Equal(3, Number(s[2], "level"));
 
-		Farm(game, "giraffe", 100, 0, "pig 2 2 -1, giraffe 1 2 30");
+		game.Farm("giraffe", ["pig 2 2 -1", "giraffe 1 2 30"], 100, 0, 0);
 		var g = game.Run("giraffe", "wait 15", "show");
 		Assert.Contains("ANIMATION EAT", g);
 		Assert.Matches("pig lv 2, fed, next meal in \\d+s", Shows(g)[0]);
@@ -76,7 +57,7 @@ public class FarmTests
 	public void PetsGrowALevelEachCycleUpToTheTopOfTheirHabitat()
 	{
 		using var game = new Game();
-		Farm(game, "grow", 100, 0, "pig 1 0 12, pig 3 0 12");
+		game.Farm("grow", ["pig 1 0 12", "pig 3 0 12"], 100, 0, 0);
 		var s = Shows(game.Run("grow", "wait 5", "show", "wait 15", "show"));
 		Assert.Equal(5, Number(s[0], "level"));
 		Assert.Contains("pig lv 1, fed", s[0]);
@@ -91,7 +72,7 @@ public class FarmTests
 	public void ASelectedPetShowsItsInfoAndGrowsAtOnceForGems()
 	{
 		using var game = new Game();
-		Farm(game, "select", 100, 3, "pig 1 1 20");
+		game.Farm("select", ["pig 1 1 20"], 100, 3, 0);
 		var output = game.Run("select", "wait 5", "tap Pig_1(Clone)", "wait 0.5", "press btnPetinfo ShowPetinfo", "show",
 			"press btnClose Button home", "press btnGrow Cancel", "press btnGrow Grow",
 			"tap Pig_1(Clone)", "wait 0.5", "press btnGrow Grow", "wait 2", "show",
@@ -113,17 +94,17 @@ public class FarmTests
 	public void CoinsAreCollectedByTapOrDogAndCatsDropGems()
 	{
 		using var game = new Game();
-		Farm(game, "tap", 100, 0, "cow 1 5 9000");
+		game.Farm("tap", ["cow 1 5 9000"], 100, 0, 0);
 		var taps = Enumerable.Range(0, 10).SelectMany(i => new[] { "wait 4", "tap Coin(Clone)" });
 		var tapped = Shows(game.Run("tap", taps.Append("wait 2").Append("show").ToArray()))[0];
 		// A level-1 cow's coin is worth a third of its 40 coins a minute.
 		long won = Number(tapped, "coin") - 100;
 		Assert.True(won > 0 && won % 13 == 0, "coin " + won);
 
-		Farm(game, "idle", 100, 0, "pig 1 5 9000, pig 1 5 9000, cow 1 5 9000, cow 1 5 9000");
+		game.Farm("idle", ["pig 1 5 9000", "pig 1 5 9000", "cow 1 5 9000", "cow 1 5 9000"], 100, 0, 0);
 		Assert.Equal(100, Number(Shows(game.Run("idle", "wait 40", "show"))[0], "coin"));
 
-		Farm(game, "dog", 100, 0, "pig 1 5 9000, pig 1 5 9000, cow 1 5 9000, cow 1 5 9000, dog 1 5 9000, cat 1 5 9000");
+		game.Farm("dog", ["pig 1 5 9000", "pig 1 5 9000", "cow 1 5 9000", "cow 1 5 9000", "dog 1 5 9000", "cat 1 5 9000"], 100, 0, 0);
 		var dog = Shows(game.Run("dog", "wait 125", "show"))[0];
 		Assert.True(Number(dog, "coin") > 100, dog);
 		Assert.True(Number(dog, "gem") >= 1, dog);

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Text.Json.Nodes;
 using Xunit;
 
 public class PanelTests
@@ -10,8 +11,8 @@ public class PanelTests
 	public void SkippedGoalsUnlockTheSeaAndAVideoDoublesTheReward()
 	{
 		using var game = new Game();
-		FusionTests.Farm(game, GoalFarm, maxCote: 0);
-		var shows = FusionTests.Shows(game.Run("one", "wait 2", "press btnGoal pannelGoal.SetActive true", "show", "press btnSkip2 Skip 2", "press btnSkip3 Skip 3", "wait 1", "show",
+		game.Farm("one", GoalFarm, maxCote: 0);
+		var shows = Game.Shows(game.Run("one", "wait 2", "press btnGoal pannelGoal.SetActive true", "show", "press btnSkip2 Skip 2", "press btnSkip3 Skip 3", "wait 1", "show",
 			"press btnVideo VideoAdsbtn", "wait 2", "show", "press btnClaim ClaimReward", "wait 3", "press btnGoal pannelGoal.SetActive true", "show"));
 		Assert.Contains("pannelGoal: Title=\"Goals\" | Name=\"Sea Habitat\" | Percent=\"33 %\" | Percent=\"50 %\"", shows[0]);
 		Assert.Contains("Coins=\"2,000\" | Gems=\"12\" | Text=\"Raise Pig x6 to the top level in the Land habitat (6/6)\" | Label=\"Skip\" | Price=\"10\" | Text=\"Raise Giraffe x4 to the top level in the Land habitat (2/4)\" | Label=\"Skip\" | Price=\"20\" | Text=\"Raise Elephant x4 to the top level in the Land habitat (0/4)\"", shows[0]);
@@ -29,7 +30,7 @@ public class PanelTests
 	public void ASkipTooDearForTheGemsOffersMoreGems()
 	{
 		using var game = new Game();
-		FusionTests.Farm(game, GoalFarm, gem: 15, maxCote: 0);
+		game.Farm("one", GoalFarm, gem: 15, maxCote: 0);
 		var output = game.Run("one", "wait 2", "press btnGoal pannelGoal.SetActive true", "press btnSkip3 Skip 3", "show");
 		Assert.Contains("moreGem: \n", output);
 		Assert.DoesNotContain("pannelGoal:", output);
@@ -40,8 +41,8 @@ public class PanelTests
 	public void HabitatButtonsAndTheSwapPanelMoveTheView()
 	{
 		using var game = new Game();
-		FusionTests.Farm(game, new[] { "pig 3 -1 0", "cow 6 -1 0" });
-		var shows = FusionTests.Shows(game.Run("one", "wait 2", "press btnHabitat3 Button 2", "press btnHabitat2 Button 1", "show",
+		game.Farm("one", ["pig 3 -1 0", "cow 6 -1 0"]);
+		var shows = Game.Shows(game.Run("one", "wait 2", "press btnHabitat3 Button 2", "press btnHabitat2 Button 1", "show",
 			"press btnSwapcote Button swapcote", "press btnSwap1 Swapcote 0", "show"));
 		Assert.Contains("btnHabitat3 inactive", shows[0]);
 		Assert.Contains("habitat 1\npets:\n  Cow_6(Clone): cow lv 6, mature\nmonsters:", shows[0]);
@@ -53,7 +54,7 @@ public class PanelTests
 	public void SoundAndMusicStayOffInTheNextRunAndHowToOpens()
 	{
 		using var game = new Game();
-		FusionTests.Farm(game, new[] { "pig 3 -1 0" });
+		game.Farm("one", ["pig 3 -1 0"]);
 		game.Run("one", "wait 2", "press btnSetting Button setting", "tap SoundOff", "press btnSound Sound", "press btnMusic BgMusic");
 		var output = game.Run("one", "wait 2", "press btnSetting Button setting", "tap SoundOff", "tap MusicOff", "press btnSound Sound", "tap SoundOff",
 			"press btnHowto howto.SetActive true", "show");
@@ -66,8 +67,8 @@ public class PanelTests
 	public void PurchasesGoUnpaidAndTheFreeGemsVideoPaysOnce()
 	{
 		using var game = new Game();
-		FusionTests.Farm(game, new[] { "pig 3 -1 0" });
-		var shows = FusionTests.Shows(game.Run("one", "wait 2", "press btnBuyGems Button coin", "press Gems100 ClickBuy100Gem", "press RemoveAds ClickRemoveAds",
+		game.Farm("one", ["pig 3 -1 0"]);
+		var shows = Game.Shows(game.Run("one", "wait 2", "press btnBuyGems Button coin", "press Gems100 ClickBuy100Gem", "press RemoveAds ClickRemoveAds",
 			"press btnClose Button home", "press btnBuyCoins Button upgrade", "press Coins20k ClickBuy20kcoin", "press ResetPrice ClickResetCoin", "wait 2", "show",
 			"press btnClose Button home", "press btnBuyGems Button coin", "press FreeGems ShowUnityAd", "wait 3", "show",
 			"press btnClose Button home", "press btnBuyGems Button coin", "press FreeGems ShowUnityAd", "press btnClose Button home", "press btnPause PauseGame"));
@@ -82,7 +83,7 @@ public class PanelTests
 	public void TheInterstitialWaitsFiveMinutesBetweenShowings()
 	{
 		using var game = new Game();
-		FusionTests.Farm(game, new[] { "pig 3 -1 0" });
+		game.Farm("one", ["pig 3 -1 0"]);
 		var output = game.Run("one", "wait 200", "press btnPause PauseGame", "press btnResume Resume", "wait 101", "press btnPause PauseGame", "press btnResume Resume",
 			"press btnSetting Button setting", "press btnClose Button home", "press btnPause PauseGame");
 		Assert.Equal(3, output.Split('\n').Count(l => l == "Banner ad shown"));
@@ -95,8 +96,8 @@ public class PanelTests
 	public void PauseFreezesTheFarmAndTheBackKeyAsksToQuit()
 	{
 		using var game = new Game();
-		FusionTests.Farm(game, new[] { "pig 1 3 30" });
-		var shows = FusionTests.Shows(game.Run("one", "wait 2", "press btnPause PauseGame", "wait 10", "show", "press btnResume Resume", "wait 5", "show",
+		game.Farm("one", ["pig 1 3 30"]);
+		var shows = Game.Shows(game.Run("one", "wait 2", "press btnPause PauseGame", "wait 10", "show", "press btnResume Resume", "wait 5", "show",
 			"key escape", "show", "press btnNo QuitGame false", "press btnSetting Button setting", "press btnLikeGame pannelLikeGame.SetActive true", "show",
 			"press btnYes YES", "show", "press btnOk OK", "press btnRate Rate_Btn", "key escape", "press btnYes QuitGame true", "show"));
 		Assert.Contains("pannelPause: \n", shows[0]);
@@ -114,8 +115,8 @@ public class PanelTests
 	public void TheWarehouseListsTheStolenPetsOfTheHabitatShown()
 	{
 		using var game = new Game();
-		FusionTests.Farm(game, new[] { "pig 3 -1 0", "cow 6 -1 0" }, warehouse: new[] { "pig 2 1 30", "pig 2 1 30", "cat 1 3 30", "cow 5 1 20" });
-		var shows = FusionTests.Shows(game.Run("one", "wait 2", "press btnWarehouse Button steal", "wait 1", "show", "press btnClose Button home",
+		game.Farm("one", ["pig 3 -1 0", "cow 6 -1 0"], edit: p => p["data"]["warehouse"] = new JsonArray("alive pig 2 1 30", "alive pig 2 1 30", "alive cat 1 3 30", "alive cow 5 1 20"));
+		var shows = Game.Shows(game.Run("one", "wait 2", "press btnWarehouse Button steal", "wait 1", "show", "press btnClose Button home",
 			"press btnHabitat2 Button 1", "press btnWarehouse Button steal", "wait 1", "show"));
 		Assert.Contains("steal: Text=\"PIG LEVEL 2\" | Text=\"CAT LEVEL 1\"\n", shows[0]);
 		Assert.Contains("steal: Text=\"COW LEVEL 5\"\n", shows[1]);

@@ -10,34 +10,6 @@ public class ServerTests
 	static readonly string[] FromFriends = { "wait 5", "press btnFriends friends.SetActive true", "press btnFriends Getfriendlist", "press btnAttack BeAttack", "wait 2" };
 	static readonly string[] FightAndReturn = { "press btnAttack UI.Fight", "press btnAttack Fight", "wait 30", "show", "press btnReturn Fight.Cancle", "press btnReturn UI.Button return", "wait 1", "show" };
 
-	// A player as sparkscontroller.SendData saves it; the device folder of the same name signs in as it. Last seen long ago: offline.
-	static JsonObject Player(string name, int attacks, params string[] pets) => new JsonObject
-	{
-		["device"] = name.ToLowerInvariant(), ["name"] = name, ["lv"] = 10, ["adsVideo"] = true, ["lastSeen"] = 0,
-		["events"] = new JsonArray(), ["invites"] = new JsonArray(), ["reports"] = new JsonArray(),
-		["data"] = new JsonObject
-		{
-			["coin"] = 1000, ["gem"] = 10, ["pets"] = Strings(pets), ["warehouse"] = new JsonArray(), ["tutorials"] = 10,
-			["goals"] = Ints(new int[7]), ["currentGoal"] = 0, ["maxCote"] = 0, ["priceanimal"] = Ints(new int[10]), ["attackableTime"] = attacks,
-		},
-	};
-
-	static JsonArray Strings(params string[] s) => new JsonArray(s.Select(v => (JsonNode)v).ToArray());
-	static JsonArray Ints(int[] s) => new JsonArray(s.Select(v => (JsonNode)v).ToArray());
-
-	// Writes the players as player1, player2...
-	static void Write(Game game, params JsonObject[] players)
-	{
-		var all = new JsonObject();
-		foreach (var p in players)
-		{
-			Directory.CreateDirectory(game.Device((string)p["device"]));
-			File.WriteAllText(Path.Combine(game.Device((string)p["device"]), "device-id"), (string)p["device"]);
-			all["player" + (all.Count + 1)] = p;
-		}
-		File.WriteAllText(game.Server, new JsonObject { ["players"] = all }.ToJsonString());
-	}
-
 	static JsonNode Read(Game game, string id) => JsonNode.Parse(File.ReadAllText(game.Server))["players"][id];
 
 	static string[] Texts(JsonNode list) => list.AsArray().Select(n => (string)n).ToArray();
@@ -75,21 +47,22 @@ public class ServerTests
 	public void TheSavedFarmLoadsAndAChangeIsSavedForTheNextStart()
 	{
 		using var game = new Game();
-		var alice = Player("Alice", 2, "alive pig 2 1 50", "alive cow 4 2 60");
-		var data = alice["data"];
-		data["warehouse"] = Strings("alive pig 3 -1 0");
-		data["goals"] = Ints(new[] { 7, 0, 0, 0, 0, 0, 0 });
-		data["currentGoal"] = 1;
-		data["maxCote"] = 1;
-		data["priceanimal"] = Ints(new[] { 2, 1, 0, 0, 0, 0, 0, 0, 0, 0 });
-		Write(game, alice);
+		game.Farm("Alice", ["pig 2 1 50", "cow 4 2 60"], 1000, 10, 1, p =>
+		{
+			var data = p["data"];
+			data["warehouse"] = new JsonArray("alive pig 3 -1 0");
+			data["goals"] = new JsonArray(7, 0, 0, 0, 0, 0, 0);
+			data["currentGoal"] = 1;
+			data["priceanimal"] = new JsonArray(2, 1, 0, 0, 0, 0, 0, 0, 0, 0);
+			data["attackableTime"] = 2;
+		});
 
-		var output = game.Run("alice", "wait 5", "show", "press btnWarehouse UI.Button steal", "wait 1", "show", "press btnClose UI.Button home",
+		var output = game.Run("Alice", "wait 5", "show", "press btnWarehouse UI.Button steal", "wait 1", "show", "press btnClose UI.Button home",
 			"press btnstore UI.Button store", "press BuyPig UI.BuyAnimal pig", "wait 35");
 		Assert.Contains("coin 1000, gem 10,", output);
 		Assert.Contains("Pig_2(Clone): pig lv 2", output);
 		Assert.Contains("steal: Text=\"PIG LEVEL 3\"", output);
-		data = Read(game, "player1")["data"];
+		var data = Read(game, "player1")["data"];
 		Assert.True((long)data["coin"] < 1000);
 		Assert.Equal(new[] { "cow 4", "pig 1", "pig 2" }, Texts(data["pets"]).Select(p => string.Join(" ", p.Split(' ').Skip(1).Take(2))).OrderBy(p => p));
 		Assert.Equal(new[] { "alive pig 3 -1 0" }, Texts(data["warehouse"]));
@@ -97,7 +70,7 @@ public class ServerTests
 		Assert.Equal("[3,1,0,0,0,0,0,0,0,0]", data["priceanimal"].ToJsonString());
 		Assert.Equal((1, 1, 2, 10), ((int)data["currentGoal"], (int)data["maxCote"], (int)data["attackableTime"], (int)data["tutorials"]));
 
-		output = game.Run("alice", "wait 5", "show");
+		output = game.Run("Alice", "wait 5", "show");
 		Assert.Contains("Pig_1(Clone): pig lv 1", output);
 	}
 
@@ -107,9 +80,10 @@ public class ServerTests
 	public void AVisitFromTheFriendListWinsAPetTheOwnerLosesAndSees()
 	{
 		using var game = new Game();
-		Write(game, Player("Alice", 0, "alive pig 2 1 50", "alive cow 4 2 60"), Player("Bob", 1, "alive lion 3 -1 0"));
+		game.Farm("Alice", ["pig 2 1 50", "cow 4 2 60"], 1000, 10, 0);
+		game.Farm("Bob", ["lion 3 -1 0"], 1000, 10, 0, p => p["data"]["attackableTime"] = 1);
 
-		var output = game.Run("bob", FromFriends.Append("show").Concat(FightAndReturn).ToArray());
+		var output = game.Run("Bob", FromFriends.Append("show").Concat(FightAndReturn).ToArray());
 		Assert.Contains("UserName=\"Alice\" | Visiting=\"Visiting\"", output);
 		Assert.Contains("Energy=\"1\"", output);
 		Assert.Contains("fightwin: Title=\"You won!\"", output);
@@ -122,14 +96,13 @@ public class ServerTests
 		var alice = Read(game, "player1");
 		Assert.Equal(new[] { "alive cow 4 2 60" }, Texts(alice["data"]["pets"]));
 
-		output = game.Run("alice", "wait 5", "show", "press btnActivity ShowActivity", "show", "press btnAttack BeAttack", "wait 2", "show");
-		var screens = output.Split("Top:");
-		Assert.Contains("Label=\"Invite\" | Count=\"1\"", screens[1]);
-		Assert.Contains("activity: Title=\"Activity\"", screens[2]);
-		Assert.Contains("Name=\"Bob\" | Coins=\"130\"", screens[2]);
-		Assert.DoesNotContain("Label=\"Invite\" | Count=", screens[2]);
-		Assert.Contains("UserName=\"Bob\" | Visiting=\"Visiting\"", screens[3]);
-		Assert.Contains("Lion_3(Clone): lion lv 3", screens[3]);
+		var screens = Game.Shows(game.Run("Alice", "wait 5", "show", "press btnActivity ShowActivity", "show", "press btnAttack BeAttack", "wait 2", "show"));
+		Assert.Contains("Label=\"Invite\" | Count=\"1\"", screens[0]);
+		Assert.Contains("activity: Title=\"Activity\"", screens[1]);
+		Assert.Contains("Name=\"Bob\" | Coins=\"130\"", screens[1]);
+		Assert.DoesNotContain("Label=\"Invite\" | Count=", screens[1]);
+		Assert.Contains("UserName=\"Bob\" | Visiting=\"Visiting\"", screens[2]);
+		Assert.Contains("Lion_3(Clone): lion lv 3", screens[2]);
 		Assert.True((bool)Read(game, "player1")["events"][0]["seen"]);
 	}
 
@@ -138,12 +111,10 @@ public class ServerTests
 	public void AVisitFromTheLeaderboardCostsGemsAndALossSendsTheLionsLost()
 	{
 		using var game = new Game();
-		var alice = Player("Alice", 0, "alive elephant 3 -1 0", "alive elephant 3 -1 0", "alive pig 1 2 60");
-		var bob = Player("Bob", 0, "alive lion 1 2 60", "alive pig 1 2 60");
-		bob["lv"] = 30;
-		Write(game, alice, bob);
+		game.Farm("Alice", ["elephant 3 -1 0", "elephant 3 -1 0", "pig 1 2 60"], 1000, 10, 0);
+		game.Farm("Bob", ["lion 1 2 60", "pig 1 2 60"], 1000, 10, 0, p => p["lv"] = 30);
 
-		var output = game.Run("bob", new[] { "wait 5", "press btnLeaderboard ShowLeaderboard", "show", "press btnAttack BeAttack", "wait 2" }.Concat(FightAndReturn).ToArray());
+		var output = game.Run("Bob", new[] { "wait 5", "press btnLeaderboard ShowLeaderboard", "show", "press btnAttack BeAttack", "wait 2" }.Concat(FightAndReturn).ToArray());
 		Assert.Contains("Name=\"Bob\" | Level=\"30\" | Rank=\"1\" | Name=\"Alice\" | Level=\"10\" | Rank=\"2\"", output);
 		Assert.Contains("UserName=\"Alice\" | Visiting=\"Visiting\"", output);
 		Assert.Contains("fightlose: Title=\"You lost!\" | LostLabel=\"Monsters lost\" | Count=\"X1\"", output);
@@ -160,10 +131,10 @@ public class ServerTests
 	public void APetWonGoesToTheWarehouseWhenItsHabitatIsFull()
 	{
 		using var game = new Game();
-		var pigs = Enumerable.Repeat("alive pig 1 2 100", 29).Prepend("alive lion 3 -1 0").ToArray();
-		Write(game, Player("Alice", 0, "alive pig 2 1 50"), Player("Bob", 1, pigs));
+		game.Farm("Alice", ["pig 2 1 50"], 1000, 10, 0);
+		game.Farm("Bob", Enumerable.Repeat("pig 1 2 100", 29).Prepend("lion 3 -1 0"), 1000, 10, 0, p => p["data"]["attackableTime"] = 1);
 
-		var output = game.Run("bob", FromFriends.Concat(FightAndReturn).Concat(new[] { "press btnWarehouse UI.Button steal", "wait 1", "show" }).ToArray());
+		var output = game.Run("Bob", FromFriends.Concat(FightAndReturn).Concat(new[] { "press btnWarehouse UI.Button steal", "wait 1", "show" }).ToArray());
 		Assert.Contains("fightwin:", output);
 		Assert.Contains("steal: Text=\"PIG LEVEL 2\"", output);
 		var bob = Read(game, "player2")["data"];
@@ -175,11 +146,10 @@ public class ServerTests
 	public void AnOnlinePlayerCannotBeAttacked()
 	{
 		using var game = new Game();
-		var alice = Player("Alice", 0, "alive pig 2 1 50");
-		alice["lastSeen"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-		Write(game, alice, Player("Bob", 1, "alive lion 3 -1 0"));
+		game.Farm("Alice", ["pig 2 1 50"], 1000, 10, 0, p => p["lastSeen"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+		game.Farm("Bob", ["lion 3 -1 0"], 1000, 10, 0, p => p["data"]["attackableTime"] = 1);
 
-		var output = game.Run("bob", FromFriends.Append("show").Append("press btnAttack UI.Fight").ToArray());
+		var output = game.Run("Bob", FromFriends.Append("show").Append("press btnAttack UI.Fight").ToArray());
 		Assert.Contains("UserName=\"Alice\" | Visiting=\"Visiting\"", output);
 		Assert.Contains("btnAttack not interactable", output);
 		Assert.Empty(Read(game, "player1")["events"].AsArray());
@@ -190,11 +160,13 @@ public class ServerTests
 	public void RevengeOnAnUnknownPlayerIsRefusedAndChangesNothing()
 	{
 		using var game = new Game();
-		var alice = Player("Alice", 1, "alive lion 3 -1 0");
-		alice["events"] = new JsonArray(new JsonObject { ["id"] = "player9", ["name"] = "Gone", ["coin"] = 50, ["seen"] = true });
-		Write(game, alice);
+		game.Farm("Alice", ["lion 3 -1 0"], 1000, 10, 0, p =>
+		{
+			p["data"]["attackableTime"] = 1;
+			p["events"] = new JsonArray(new JsonObject { ["id"] = "player9", ["name"] = "Gone", ["coin"] = 50, ["seen"] = true });
+		});
 
-		var output = game.Run("alice", "wait 5", "press btnActivity ShowActivity", "press btnAttack BeAttack", "wait 2", "show");
+		var output = game.Run("Alice", "wait 5", "press btnActivity ShowActivity", "press btnAttack BeAttack", "wait 2", "show");
 		Assert.DoesNotContain("(visiting)", output);
 		Assert.Contains("Lion_3(Clone): lion lv 3", output);
 		Assert.DoesNotContain("loading_panel:", output);
@@ -207,11 +179,10 @@ public class ServerTests
 	public void InvitingTheTickedFriendsGivesTheBonus()
 	{
 		using var game = new Game();
-		var alice = Player("Alice", 0);
-		alice["invites"] = new JsonArray(new JsonObject { ["id"] = "f1", ["name"] = "Carol" }, new JsonObject { ["id"] = "f2", ["name"] = "Dave" }, new JsonObject { ["id"] = "f3", ["name"] = "Erin" });
-		Write(game, alice);
+		game.Farm("Alice", [], 1000, 10, 0, p => p["invites"] = new JsonArray(new JsonObject { ["id"] = "f1", ["name"] = "Carol" },
+			new JsonObject { ["id"] = "f2", ["name"] = "Dave" }, new JsonObject { ["id"] = "f3", ["name"] = "Erin" }));
 
-		var output = game.Run("alice", "wait 5", "press btnInvite ShowInvite", "show", "press Tick TickButton", "press btnInvite Call_Invite", "wait 1", "show");
+		var output = game.Run("Alice", "wait 5", "press btnInvite ShowInvite", "show", "press Tick TickButton", "press btnInvite Call_Invite", "wait 1", "show");
 		Assert.Contains("Name=\"Carol\" | Name=\"Dave\" | Name=\"Erin\"", output);
 		Assert.Contains("coin 1000, gem 12,", output);
 		var record = Read(game, "player1");
@@ -223,9 +194,9 @@ public class ServerTests
 	public void AReportNeedsThreeLettersAndReachesTheServer()
 	{
 		using var game = new Game();
-		Write(game, Player("Alice", 0));
+		game.Farm("Alice", [], 1000, 10, 0);
 
-		var output = game.Run("alice", "wait 5", "press btnSetting UI.Button setting", "press report CallReport", "type Input ok",
+		var output = game.Run("Alice", "wait 5", "press btnSetting UI.Button setting", "press report CallReport", "type Input ok",
 			"press btnPost ReportGM", "type Input The pig is stuck", "wait 0.1", "press btnPost ReportGM", "show");
 		Assert.Contains("btnPost not interactable", output);
 		Assert.Contains("Log=\"Report sent!\"", output);
@@ -237,12 +208,9 @@ public class ServerTests
 	public void ResettingFromTheSettingsSavesTheStarterFarm()
 	{
 		using var game = new Game();
-		var alice = Player("Alice", 0, "alive pig 3 -1 0", "alive cow 4 2 60");
-		alice["data"]["coin"] = 5000;
-		alice["data"]["gem"] = 50;
-		Write(game, alice);
+		game.Farm("Alice", ["pig 3 -1 0", "cow 4 2 60"], maxCote: 0);
 
-		game.Run("alice", "wait 5", "press btnSetting UI.Button setting", "press btnReset ShowNewuser", "press btnOk Newuser", "wait 1");
+		game.Run("Alice", "wait 5", "press btnSetting UI.Button setting", "press btnReset ShowNewuser", "press btnOk Newuser", "wait 1");
 		var data = Read(game, "player1")["data"];
 		Assert.Equal(new[] { "pig", "pig", "cow", "cow", "elephant", "lion", "giraffe" }, Texts(data["pets"]).Select(p => p.Split(' ')[1]));
 		Assert.True(Texts(data["pets"]).All(p => p.Split(' ')[2] == "1"));
@@ -254,13 +222,11 @@ public class ServerTests
 	public void TheFreeGemsVideoFollowsThePlayersRecord()
 	{
 		using var game = new Game();
-		var alice = Player("Alice", 0);
-		alice["adsVideo"] = false;
-		Write(game, alice, Player("Bob", 0));
+		game.Farm("Alice", [], 1000, 10, 0, p => p["adsVideo"] = false);
+		game.Farm("Bob", [], 1000, 10, 0);
 
-		Assert.Contains("FreeGems not interactable", game.Run("alice", "wait 5", "press btnBuyGems UI.Button coin", "press FreeGems ShowUnityAd"));
-		var output = game.Run("bob", "wait 5", "press btnBuyGems UI.Button coin", "press FreeGems ShowUnityAd", "wait 1", "show");
-		Assert.Contains("coin 1000, gem 12,", output);
+		Assert.Contains("FreeGems not interactable", game.Run("Alice", "wait 5", "press btnBuyGems UI.Button coin", "press FreeGems ShowUnityAd"));
+		game.Run("Bob", "wait 5", "press btnBuyGems UI.Button coin", "press FreeGems ShowUnityAd");
 		Assert.False((bool)Read(game, "player2")["adsVideo"]);
 	}
 }

@@ -1,6 +1,6 @@
 using System.Linq;
 using Xunit;
-using static FarmTests;
+using static Game;
 
 public class TutorialTests
 {
@@ -13,7 +13,7 @@ public class TutorialTests
 	public void TheIntroAndTheGuidedTutorialsLeadANewPlayerToTheGoals()
 	{
 		using var game = new Game();
-		var output = game.Run("new", Steps(Game.Intro, Next, Next, "wait 8", "show", "tap Next",
+		var output = game.Run("new", Steps(Intro, Next, Next, "wait 8", "show", "tap Next",
 			// feed the pig, collect its coin
 			Circle, "wait 8", "show", "tap Next", Circle, "wait 8", "show", "tap Next",
 			// buy a pig, grow it for a gem; a monster comes
@@ -56,10 +56,10 @@ public class TutorialTests
 	public void TheFirstFusionTutorialWaitsForTheSeaHabitatAndTwoTopLevelTwins()
 	{
 		using var game = new Game();
-		Farm(game, "locked", 1000, 10, "pig 3 -1 0, pig 3 -1 0", tutorials: 8);
+		game.Farm("locked", ["pig 3 -1 0", "pig 3 -1 0"], 1000, 10, 0, p => p["data"]["tutorials"] = 8);
 		Assert.DoesNotContain("tutorial 6", game.Run("locked", "wait 10"));
 
-		Farm(game, "sea", 1000, 10, "pig 3 -1 0, pig 3 -1 0, cow 1 2 30", tutorials: 8, maxCote: 1);
+		game.Farm("sea", ["pig 3 -1 0", "pig 3 -1 0", "cow 1 2 30"], 1000, 10, 1, p => { p["data"]["tutorials"] = 8; p["data"]["currentGoal"] = 1; });
 		var s = Shows(game.Run("sea", Steps("wait 5", Next, Circle, Circle, "wait 10", "show", "tap pig", "wait 2", "show",
 			"press btnClose Button home", Next, Next, Circle, "wait 1", "show", Next, "wait 1", "show")));
 		Assert.Contains("pig: lv 4", s[0]);
