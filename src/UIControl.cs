@@ -184,7 +184,7 @@ public class UIControl : MonoBehaviour
 	        // Shows level minus exp.allExp; the value is left untouched while IsEnemyhome is true.
 	        expText.text = (Gamecontroller.cl.level - exp.allExp).ToString();
 	    }
-        coinText.text = Gamecontroller.ConvertString((long)Gamecontroller.cl.coinSmooth);
+        coinText.text = Gamecontroller.ConvertString((long)Mathf.Round(Gamecontroller.cl.coinSmooth));
         gemText.text = Gamecontroller.cl.gemSmooth.ToString("N0");
 		// The store button appears only in habitat 0.
 		if(Gamecontroller.cl.cote==0)
