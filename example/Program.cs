@@ -7,3 +7,4 @@ string line;
 while ((line = Console.ReadLine()) != null && Host.Execute(line))
 {
 }
+UnityEngine.Engine.Quit();

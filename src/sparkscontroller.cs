@@ -109,6 +109,13 @@ public class sparkscontroller : MonoBehaviour {
 		}
 	}
 
+	// The engine sends this when the game is closed, so nothing done since the last save is lost.
+	void OnApplicationQuit () {
+		if (isLogin) {
+			AutoSave ();
+		}
+	}
+
 	// A new player has no saved farm and keeps tutorials 0, so the intro starts.
 	void LoadFarm (GSData data) {
 		if (data == null) {

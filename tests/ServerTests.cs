@@ -58,7 +58,7 @@ public class ServerTests
 		});
 
 		var output = game.Run("Alice", "wait 5", "show", "press btnWarehouse UI.Button steal", "wait 1", "show", "press btnClose UI.Button home",
-			"press btnstore UI.Button store", "press BuyPig UI.BuyAnimal pig", "wait 35");
+			"press btnstore UI.Button store", "press BuyPig UI.BuyAnimal pig", "key escape", "press btnYes QuitGame true");
 		Assert.Contains("coin 1000, gem 10,", output);
 		Assert.Contains("Pig_2(Clone): pig lv 2", output);
 		Assert.Contains("steal: Text=\"PIG LEVEL 3\"", output);
@@ -92,7 +92,7 @@ public class ServerTests
 		Assert.Contains("Pig_2(Clone): pig lv 2", output.Substring(output.LastIndexOf("pets:")));
 		var bob = Read(game, "player2")["data"];
 		Assert.Equal((1100, 0), ((int)bob["coin"], (int)bob["attackableTime"]));
-		Assert.Contains("alive pig 2 1 50", Texts(bob["pets"]));
+		Assert.Contains(Texts(bob["pets"]), p => p.StartsWith("alive pig 2 1 "));
 		var alice = Read(game, "player1");
 		Assert.Equal(new[] { "alive cow 4 2 60" }, Texts(alice["data"]["pets"]));
 

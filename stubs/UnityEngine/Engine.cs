@@ -84,6 +84,13 @@ namespace UnityEngine
 			if (IsLive(go)) SendAll(go, message);
 		}
 
+		// The player closed the game (Application.Quit, or the host's run ended): each running script hears OnApplicationQuit.
+		public static void Quit()
+		{
+			foreach (var c in components.ToArray())
+				if (c is MonoBehaviour m && m.running && !m.destroyed) Send(m, "OnApplicationQuit");
+		}
+
 		public static void Run(float seconds)
 		{
 			for (int n = (int)Math.Ceiling(seconds / FrameStep - 1e-4); n > 0; n--) Frame();
