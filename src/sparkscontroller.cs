@@ -149,6 +149,7 @@ public class sparkscontroller : MonoBehaviour {
 	/// </summary>
 	public void SendData () {
 		Gamecontroller gc = Gamecontroller.cl;
+		gc.CalcualtorLevel ();
 		List<string> pets = new List<string> ();
 		if (IsEnemyhome) {
 			foreach (AnimalMature animal in gc.listAllanimal) {
