@@ -510,6 +510,7 @@ public static class Scene
 		howto.howto = Txt("Title", howto.transform);
 		howto.vn = Img("vn", howto.transform).gameObject;
 		howto.us = Img("us", howto.transform).gameObject;
+		Btn("btnClose", howto.transform);
 
 		ui.petInfo = Panel("petInfo", typeof(Animalinfo));
 		foreach (var n in new[] { "Name", "Level", "Habitat", "Coins", "Time" })
@@ -597,6 +598,7 @@ public static class Scene
 		goal.item1 = GoalItem(1);
 		goal.item2 = GoalItem(2);
 		goal.item3 = GoalItem(3);
+		Btn("btnClose", ui.pannelGoal.transform);
 
 		ui.unlockHabitat = Panel("unlockHabitat", typeof(UnlockHabitat)).GetComponent<UnlockHabitat>();
 		var uh = ui.unlockHabitat;
