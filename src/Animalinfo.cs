@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -8,7 +9,12 @@ using UnityEngine.UI;
 public class Animalinfo : MonoBehaviour {
 	public void SetAnimalInfo (Animal animal) {
 		string[] habitats = { LanguageSetting.petNameLand, LanguageSetting.petNameSea, LanguageSetting.petNameSky, LanguageSetting.petNameMars, LanguageSetting.petNameGalaxy, LanguageSetting.petNameFire, LanguageSetting.petNameIce };
-		transform.GetChild (0).GetComponent<Text> ().text = animal.name;
+		Dictionary<string, string> names = new Dictionary<string, string> {
+			{ "pig", LanguageSetting.namePig }, { "cow", LanguageSetting.nameCow }, { "lion", LanguageSetting.nameMonster }, { "elephant", LanguageSetting.nameElephant },
+			{ "dog", LanguageSetting.nameDog }, { "giraffe", LanguageSetting.nameGiraffe }, { "cat", LanguageSetting.nameCat }, { "lion2", LanguageSetting.nameMonster2 },
+			{ "elephant2", LanguageSetting.nameLion }, { "elephant3", LanguageSetting.nameDragon }
+		};
+		transform.GetChild (0).GetComponent<Text> ().text = names [animal.name];
 		transform.GetChild (1).GetComponent<Text> ().text = "LEVEL " + animal.lv;
 		transform.GetChild (2).GetComponent<Text> ().text = habitats [(animal.lv - 1) / 3 % habitats.Length];
 		transform.GetChild (3).GetComponent<Text> ().text = Pet.GetCps (animal.name, animal.lv).ToString ("N0");

@@ -79,7 +79,7 @@ public class FarmTests
 			"tap Pig_2(Clone)", "wait 0.5", "press btnGrow Grow", "wait 2",
 			"tap Pig_3(Clone)", "wait 0.5", "press btnGrow Grow", "wait 1", "show");
 		var s = Shows(output);
-		Assert.Contains("petInfo: Name=\"pig\" | Level=\"LEVEL 1\" | Habitat=\"Land\" | Coins=\"20\" | Time=\"60s\"", s[0]);
+		Assert.Contains("petInfo: Name=\"Pig\" | Level=\"LEVEL 1\" | Habitat=\"Land\" | Coins=\"20\" | Time=\"60s\"", s[0]);
 		// Cancel closed the selection, so its Grow button was gone.
 		Assert.Contains("btnGrow inactive", output);
 		// One meal left costs 1 gem, two cost 2; the third pig needs 2 more and the player has none.
