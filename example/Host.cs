@@ -208,7 +208,7 @@ public static class Host
 			var texts = Tree(panel.transform).Select(t => t.GetComponent<Text>()).Where(t => t != null && t.enabled && t.gameObject.activeInHierarchy && !string.IsNullOrEmpty(t.text));
 			o.WriteLine(panel.name + ": " + string.Join(" | ", texts.Select(t => t.gameObject.name + "=\"" + t.text + "\"")));
 		}
-		o.WriteLine("coin " + (long)gc.coin + ", gem " + (int)gc.gem + ", level " + gc.level + ", habitat " + gc.cote + (sparkscontroller.IsEnemyhome ? " (visiting)" : ""));
+		o.WriteLine("camera " + Camera.main.orthographicSize.ToString(inv) + ", coin " + (long)gc.coin + ", gem " + (int)gc.gem + ", level " + gc.level + ", habitat " + gc.cote + (sparkscontroller.IsEnemyhome ? " (visiting)" : ""));
 		var here = Engine.Live.Where(g => g.activeInHierarchy && Pet.GetCote(g.transform.position.x) == gc.cote).ToList();
 		o.WriteLine("pets:");
 		foreach (var go in gc.listAnimal.Where(g => g != null))
