@@ -54,7 +54,7 @@ public class Animal : MonoBehaviour
     private float h;
     public float speed = 1;
 
-    private float timeInstantiate = Random.Range(-10f, 10f);
+    private float timeInstantiate;
 
     private float timeclick = -1f;
 
@@ -98,6 +98,7 @@ public class Animal : MonoBehaviour
     {
         animation = transform.GetChild(0).GetComponent<SkeletonAnimation>();
         sprite = transform.GetChild(1).GetComponent<SpriteRenderer>();
+        timeInstantiate = Random.Range(-10f, 10f);
     }
     void Reskin()
     {

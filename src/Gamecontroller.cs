@@ -823,7 +823,7 @@ public class Gamecontroller : MonoBehaviour
         }
 
         img2.gameObject.SetActive(false);
-        coin.GetComponent<Coin>().Collectcoin();
+        if (coin != null) coin.GetComponent<Coin>().Collectcoin();
         text = LanguageSetting.tutorial5;
 
         yield return StartCoroutine(TextAM(text, spriteTutorials));
@@ -1911,6 +1911,11 @@ public class Gamecontroller : MonoBehaviour
                     animalid = 2;
                     income += Pet.GetPriceSale(animal.lv, "lion");
                 }
+                else if (animal.name == "elephant")
+                {
+                    animalid = 3;
+                    income += Pet.GetPriceSale(animal.lv, "elephant");
+                }
                 else if (animal.name == "dog")
                 {
                     animalid = 4;
@@ -1925,6 +1930,16 @@ public class Gamecontroller : MonoBehaviour
                 {
                     income += Pet.GetPriceSale(animal.lv, "cat");
                     animalid = 6;
+                }
+                else if (animal.name == "lion2")
+                {
+                    income += Pet.GetPriceSale(animal.lv, "lion2");
+                    animalid = 7;
+                }
+                else if (animal.name == "elephant2")
+                {
+                    income += Pet.GetPriceSale(animal.lv, "elephant2");
+                    animalid = 8;
                 }
                 else if (animal.name == "elephant3")
                 {
@@ -2142,9 +2157,9 @@ public class Gamecontroller : MonoBehaviour
                     if (i < Pet.maxlv)
                     {
                         winAnimal.transform.GetChild(1).GetComponent<SkeletonAnimation>().skeletonDataAsset = listSkeletonData[i + Pet.maxlv * 2];
-                        // Each lost raider is reported as a lion record using the loop index as
-                        // its level, with fixed hunger and timer values.
-                        loselist.Add("alive lion " + i.ToString() + " 99 9999");
+                        // Each lost raider is reported as a lion record of its level, with fixed
+                        // hunger and timer values.
+                        for (int j = 0; j < k[i]; j++) loselist.Add("alive lion " + (i + 1).ToString() + " 99 9999");
                         winAnimal.transform.GetChild(1).GetComponent<SkeletonAnimation>().AnimationName = "Idle";
                         winAnimal.transform.GetChild(1).GetComponent<SkeletonAnimation>().Reset();
                         n++;

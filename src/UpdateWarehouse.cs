@@ -39,6 +39,10 @@ public class UpdateWarehouse : MonoBehaviour {
 			{
 				pv=2;
 			}
+			else if(animal.name=="elephant")
+			{
+				pv=3;
+			}
 			else if(animal.name=="dog")
 			{
 				pv=4;

@@ -115,10 +115,10 @@ public class PanelTests
 	public void TheWarehouseListsTheStolenPetsOfTheHabitatShown()
 	{
 		using var game = new Game();
-		game.Farm("one", ["pig 3 -1 0", "cow 6 -1 0"], edit: p => p["data"]["warehouse"] = new JsonArray("alive pig 2 1 30", "alive pig 2 1 30", "alive cat 1 3 30", "alive cow 5 1 20"));
+		game.Farm("one", ["pig 3 -1 0", "cow 6 -1 0"], edit: p => p["data"]["warehouse"] = new JsonArray("alive pig 2 1 30", "alive pig 2 1 30", "alive cat 1 3 30", "alive elephant 2 1 30", "alive cow 5 1 20"));
 		var shows = Game.Shows(game.Run("one", "wait 2", "press btnWarehouse Button steal", "wait 1", "show", "press btnClose Button home",
 			"press btnHabitat2 Button 1", "press btnWarehouse Button steal", "wait 1", "show"));
-		Assert.Contains("steal: Text=\"PIG LEVEL 2\" | Text=\"CAT LEVEL 1\"\n", shows[0]);
+		Assert.Contains("steal: Text=\"PIG LEVEL 2\" | Text=\"ELEPHANT LEVEL 2\" | Text=\"CAT LEVEL 1\"\n", shows[0]);
 		Assert.Contains("steal: Text=\"COW LEVEL 5\"\n", shows[1]);
 	}
 }

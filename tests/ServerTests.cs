@@ -123,7 +123,7 @@ public class ServerTests
 		Assert.Equal(new[] { "alive pig 1" }, Texts(saved["pets"]).Select(p => p.Substring(0, 11)));
 		var attack = Read(game, "player1")["events"][0];
 		Assert.Equal(("player2", 0, 0), ((string)attack["id"], (int)attack["coin"], attack["pets"].AsArray().Count));
-		Assert.Equal(new[] { "alive lion 0 99 9999", "alive lion 1 99 9999", "alive lion 2 99 9999" }, Texts(attack["monsters"]));
+		Assert.Equal(new[] { "alive lion 1 99 9999" }, Texts(attack["monsters"]));
 		Assert.Equal(3, Read(game, "player1")["data"]["pets"].AsArray().Count);
 	}
 
