@@ -270,7 +270,7 @@ public class Goal : MonoBehaviour {
 		}
 		else if (name == "lion") {
 			nameAnimal = string.Format (LanguageSetting.goalText, number, LanguageSetting.nameMonster, CountAnimal(name), nameHabitat);
-			lv = Pet.maxlv * 2 + level - 1;
+			lv = Pet.maxlv * 2 + level + 1;
 		}
 		else if (name == "elephant") {
 			nameAnimal = string.Format (LanguageSetting.goalText, number, LanguageSetting.nameElephant, CountAnimal(name), nameHabitat);

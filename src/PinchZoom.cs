@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Two-finger pinch changes the orthographic camera size, kept between 3 and 6.
+/// Two-finger pinch changes the orthographic camera size, kept between 3 and 6, or the field of view
+/// of a perspective camera.
 /// </summary>
 public class PinchZoom : MonoBehaviour {
     public float perspectiveZoomSpeed= 0.5f;        // The rate of change of the field of view in perspective mode.
@@ -34,9 +35,8 @@ public class PinchZoom : MonoBehaviour {
             }
             else
             {
-                // Both branches change orthographicSize; only the speed factor differs.
-                camera.orthographicSize += deltaMagnitudeDiff * perspectiveZoomSpeed;
-                camera.orthographicSize = Mathf.Clamp(camera.orthographicSize, 3, 6);
+                camera.fieldOfView += deltaMagnitudeDiff * perspectiveZoomSpeed;
+                camera.fieldOfView = Mathf.Clamp(camera.fieldOfView, 0.1f, 179.9f);
             }
         }
 	}

@@ -654,7 +654,7 @@ public class UIControl : MonoBehaviour
 	public void Steal()
 	{
 		SoundManager.sm.Play(SoundManager.sm.button);
-		setting.SetActive(true);
+		steal.SetActive(true);
 	}
 
     public void Congratulation(int n)

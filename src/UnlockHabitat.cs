@@ -23,9 +23,7 @@ public class UnlockHabitat : MonoBehaviour {
 		}
 		GameObject a = Instantiate(particle,(Gamecontroller.cl.cote * 50 * Vector3.left), Quaternion.identity) as GameObject;
 		a.transform.parent = transform;
-		// Runs unconditionally, so the button ends up interactable whether or not an ad reported
-		// ready just above.
-		videoAds.interactable = true;
+		videoAds.interactable = Advertisement.IsReady();
 		txtTitle.text = LanguageSetting.unlockNewhabitat;
 		// Only maxCote 0 to 5 have a text; any other value leaves txtContent as it was.
 		if(Gamecontroller.cl.maxCote == 0){

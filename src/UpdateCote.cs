@@ -120,6 +120,7 @@ public class UpdateCote : MonoBehaviour
 	}
 
 	public void Warning(int cote){
+		StopAllCoroutines();
 		StartCoroutine(SetWarningtextAm(cote));
 	}
 
@@ -127,7 +128,7 @@ public class UpdateCote : MonoBehaviour
 	int warningcote;
 	/// <summary>
 	/// Marks the habitat as warned for 8 seconds and stores its icon in Gamecontroller's button
-	/// slot 0; overlapping calls each reset iswarning when their own timer ends.
+	/// slot 0; a newer call stops the older timer, so the latest warning keeps its 8 seconds.
 	/// </summary>
 	IEnumerator SetWarningtextAm(int cote)
 	{

@@ -113,13 +113,12 @@ public class UpdateStore : MonoBehaviour {
 		{
 			a = 4.45f;
 		}
-		// Only this line casts to int; e.g. a = 0.7 gives 0.7 * 200 = 140, while the lines below
-		// print the raw float, e.g. 1.05 * 500 = 525.
-		listBtnGem.transform.GetChild(2).GetChild(4).GetComponent<Text>().text = "+" + (int)(a * 200) +" <color=#ffdd44ff>" + LanguageSetting.gems2 +"</color>";
-		listBtnGem.transform.GetChild(3).GetChild(4).GetComponent<Text>().text = "+" + a * 500 +" <color=#ffdd44ff>" + LanguageSetting.gems2 +"</color>";
-		listBtnGem.transform.GetChild(4).GetChild(4).GetComponent<Text>().text = "+" + a * 1200 +" <color=#ffdd44ff>" + LanguageSetting.gems2 +"</color>";
-		listBtnGem.transform.GetChild(5).GetChild(4).GetComponent<Text>().text = "+" + a * 3000 +" <color=#ffdd44ff>" + LanguageSetting.gems2 +"</color>";
-		listBtnGem.transform.GetChild(6).GetChild(4).GetComponent<Text>().text = "+" + a * 7000 +" <color=#ffdd44ff>" + LanguageSetting.gems2 +"</color>";
+		// Rounded, as the float product can fall just below the whole number, e.g. 1.05 * 200 = 209.99998.
+		listBtnGem.transform.GetChild(2).GetChild(4).GetComponent<Text>().text = "+" + Mathf.RoundToInt(a * 200) +" <color=#ffdd44ff>" + LanguageSetting.gems2 +"</color>";
+		listBtnGem.transform.GetChild(3).GetChild(4).GetComponent<Text>().text = "+" + Mathf.RoundToInt(a * 500) +" <color=#ffdd44ff>" + LanguageSetting.gems2 +"</color>";
+		listBtnGem.transform.GetChild(4).GetChild(4).GetComponent<Text>().text = "+" + Mathf.RoundToInt(a * 1200) +" <color=#ffdd44ff>" + LanguageSetting.gems2 +"</color>";
+		listBtnGem.transform.GetChild(5).GetChild(4).GetComponent<Text>().text = "+" + Mathf.RoundToInt(a * 3000) +" <color=#ffdd44ff>" + LanguageSetting.gems2 +"</color>";
+		listBtnGem.transform.GetChild(6).GetChild(4).GetComponent<Text>().text = "+" + Mathf.RoundToInt(a * 7000) +" <color=#ffdd44ff>" + LanguageSetting.gems2 +"</color>";
 
 		// "N0" rounds and groups digits, e.g. 0.4 * 20000 shows as 20,000.
 		listBtnCoin.transform.GetChild(1).GetChild(4).GetComponent<Text>().text = "+" + (a * 20000).ToString("N0") +" <color=#ffdd44ff>" + LanguageSetting.coins2 +"</color>";

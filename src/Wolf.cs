@@ -373,7 +373,7 @@ public class Wolf : MonoBehaviour {
 		if (delay < 0.5f) {
 			delay = 0.5f;
 		}
-		GameObject eff = Instantiate (efftap, transform.position +Vector3.up+Vector3.left*Random.Range(-0.5f,0.5f)+Vector3.up*Random.Range(-0.5f,-0.5f) , Quaternion.identity) as GameObject;
+		GameObject eff = Instantiate (efftap, transform.position +Vector3.up+Vector3.left*Random.Range(-0.5f,0.5f)+Vector3.up*Random.Range(-0.5f,0.5f) , Quaternion.identity) as GameObject;
 		Destroy (eff, 0.5f);
 	}
 	public void TakeDame(int dame ){

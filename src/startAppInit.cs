@@ -46,12 +46,12 @@ public class startAppInit : MonoBehaviour {
 		}
 
 		if (isCallInterAds) {
-			if (isremovead||Gamecontroller.cl.istutorial) {
-				return;
-			}
 			// The request is cleared here, so a call made before the countdown ends is dropped,
 			// not queued.
 			isCallInterAds = false;
+			if (isremovead||Gamecontroller.cl.istutorial) {
+				return;
+			}
 			if (time < 0f) {
 				SA_Singleton<AndroidGoogleAnalytics>.instance.SendEvent ("ShowAds", "ShowAds", "ShowAds");
 				// Resetting to 300 seconds allows at most one interstitial every five minutes.

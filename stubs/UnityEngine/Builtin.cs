@@ -17,6 +17,7 @@ namespace UnityEngine
 
 		public float orthographicSize { get; set; } = 5;
 		public bool isOrthoGraphic { get; set; } = true;
+		public float fieldOfView { get; set; } = 60;
 
 		public Vector3 ScreenToWorldPoint(Vector3 position)
 		{

@@ -184,8 +184,13 @@ namespace UnityEngine
 				Send(m, "OnDisable");
 			}
 			if (!run && (m.dying || !m.go.activeInHierarchy))
-				foreach (var co in coroutines)
-					if (ReferenceEquals(co.owner, m)) co.stopped = true;
+				StopCoroutines(m);
+		}
+
+		internal static void StopCoroutines(MonoBehaviour m)
+		{
+			foreach (var co in coroutines)
+				if (ReferenceEquals(co.owner, m)) co.stopped = true;
 		}
 
 		static void Triggers(Component[] list)
